@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FacebookManager {
+	public static string Username;
+	public static Texture UserTexture;
+	public static long UserScore;
+	public static List<string> Friends = new List<string> ();
+	// "name: score" lines.
+	public static List<string> Scores = new List<string> ();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ScoreStarFromMemory {
+	public static int HowManyStars (int level) {
+		return PlayerPrefs.GetInt ("Stars" + level, 0);
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for Google Mobile Ads' Reward.
+namespace GoogleMobileAds.Api;
+
+public class Reward : System.EventArgs {
+	public string Type;
+	public double Amount;
+}
