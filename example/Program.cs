@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using System.Globalization;
 
-// The start. Arguments: API server address, data folder, bundle id. Commands: click NAME,
-// wait SECONDS, pause, resume.
 public class Program {
 	public static void Main (string[] args) {
 		Build (args [0], args [1], args [2]);
@@ -33,7 +31,6 @@ public class Program {
 		GameObject.Find (name).GetComponent<Button> ().onClick.Invoke ();
 	}
 
-	// Prints the active objects, with texts and image sizes.
 	static void Print (Transform t, string indent) {
 		if (!t.gameObject.activeSelf)
 			return;

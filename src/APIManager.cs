@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 using Newtonsoft.Json;
 
-// A failed request calls back with an empty list, or false.
 public class APIManager {
 	public static APIManager Instance = new APIManager ();
 	public string server;

@@ -2,7 +2,6 @@ using UnityEngine;
 using Facebook.Unity;
 using Newtonsoft.Json.Linq;
 
-// A callback runs only when its request succeeded.
 public class FBGraph {
 	public static void GetPlayerInfo (Action info, Action image) {
 		Get ("/me?fields=name", data => {

@@ -5,6 +5,5 @@ public class FacebookManager {
 	public static Texture UserTexture;
 	public static long UserScore;
 	public static List<string> Friends = new List<string> ();
-	// "name: score" lines.
 	public static List<string> Scores = new List<string> ();
 }

@@ -7,7 +7,6 @@ namespace Facebook.Unity;
 public enum HttpMethod { GET, POST }
 
 public class FB {
-	// Settings: who logs in, and whether Init succeeds.
 	public static string userName = Environment.GetEnvironmentVariable ("FB_USER_NAME") ?? "Player";
 	public static bool reachable = true;
 	static string postedScore = "";

@@ -11,11 +11,8 @@ public class RewardBasedVideoAd {
 	bool loaded;
 
 	public void LoadAd (AdRequest request, string adUnitId) => PlayerLoop.Later (() => {
-		loaded = adUnitId != "";
-		if (loaded)
-			OnAdLoaded?.Invoke (this, EventArgs.Empty);
-		else
-			OnAdFailedToLoad?.Invoke (this, new AdFailedToLoadEventArgs { Message = "No ad unit id" });
+		loaded = true;
+		OnAdLoaded?.Invoke (this, EventArgs.Empty);
 	});
 
 	public bool IsLoaded () => loaded;

@@ -1,6 +1,5 @@
 // Stand-in for Unity's WWW.
 using System.Text;
-using System.Net.Http;
 
 namespace UnityEngine;
 

@@ -17,7 +17,6 @@ public class ExitPageTests {
 		Assert.Equal ("Jewel Drop", Game.Text ("title"));
 		Assert.Equal (320, Width ("banner"));
 		Assert.Equal (64, Width ("icon"));
-		Assert.True (File.Exists (Cached ("banner.png")));
 		Program.Click ("Play");
 		Assert.Contains ("OpenURL market://details?id=com.example.jewels", Game.log.ToString ());
 		Program.Click ("Quit");

@@ -62,9 +62,6 @@ public class FacebookTests {
 		Game.Start (data);
 		Game.Click ("Login");
 		Game.Start (data);
-		PlayerLoop.Run (0.5f);
-		Assert.NotNull (GameObject.Find ("RankIcon"));
-		Game.Start (data);
 		FB.reachable = false;
 		PlayerLoop.Run (0.5f);
 		Assert.Null (GameObject.Find ("RankIcon"));

@@ -5,14 +5,12 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// The start as a new process would run it, with the API server stand-in.
 public class Game {
 	public static string server = "http://127.0.0.1:18765/";
 	public static StringWriter log;
 
 	static Game () {
-		string[] args = { server };
-		new Thread (() => ApiServer.Main (args)) { IsBackground = true }.Start ();
+		new Thread (() => ApiServer.Main (new [] { server })) { IsBackground = true }.Start ();
 		Thread.Sleep (1000);
 	}
 
