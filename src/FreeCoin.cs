@@ -75,6 +75,14 @@ public class FreeCoin : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy () {
+		if (rewardBasedEventHandlersSet) {
+			rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+			rewardBasedVideo.OnAdRewarded -= HandleGoogleVideoRewarded;
+			rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailed;
+		}
+	}
+
 	public void HandleRewardBasedVideoFailed(object sender, GoogleMobileAds.Api.AdFailedToLoadEventArgs args) {
 		Debug.Log ("google ad failed " + args.Message);
 		if (_enableFreeCoin) {

@@ -9,6 +9,10 @@ public class ItemCounter : MonoBehaviour {
 		all.Add (this);
 	}
 
+	void OnDestroy () {
+		all.Remove (this);
+	}
+
 	public static void RefreshAll () {
 		foreach (ItemCounter counter in all) {
 			counter.GetComponent<Text> ().text = ProfileAssistant.main.local_profile [counter.item].ToString ();

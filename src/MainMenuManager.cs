@@ -53,7 +53,7 @@ public class MainMenuManager : MonoBehaviour {
 		listChallange.Add (new Challange ("xxx5", 317, 40));
 		listChallange.Add (new Challange ("jjj3", 318, 40));
 		listChallange.Add (new Challange ("jjj4", 319, 40));
-		listChallange.Add (new Challange ("xxx5", 320, 40));
+		listChallange.Add (new Challange ("xxx7", 320, 40));
 		listChallange.Add (new Challange ("xxx6", 321, 40));
 
 	}

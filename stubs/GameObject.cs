@@ -48,5 +48,11 @@ public class GameObject {
 		return component;
 	}
 
+	public static void Destroy (GameObject g) {
+		all.Remove (g);
+		foreach (MonoBehaviour behaviour in g.components.OfType<MonoBehaviour> ())
+			behaviour.Message ("OnDestroy");
+	}
+
 	public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
 }

@@ -40,5 +40,11 @@ public class FreeCoinTests {
 		Assert.Equal (17, Coins ());
 		freeCoin.HandleRewardBasedVideoFailed (null, new AdFailedToLoadEventArgs ());
 		Assert.False (ButtonsShown ());
+		GameObject.Destroy (GameObject.Find ("Menu"));
+		Program.Build (Game.server, Application.persistentDataPath, "");
+		PlayerLoop.Frame ();
+		RewardBasedVideoAd.Instance.Show ();
+		PlayerLoop.Frame ();
+		Assert.Equal (27, Coins ());
 	}
 }

@@ -10,13 +10,13 @@ public class MainMenuTests {
 		PlayerPrefs.SetInt ("Stars4", 3);
 		PlayerPrefs.SetInt ("Stars5", 2);
 		PlayerPrefs.SetInt ("Stars6", 3);
-		PlayerPrefs.SetInt ("hhh1", -1);
+		PlayerPrefs.SetInt ("xxx5", -1);
 		PlayerPrefs.SetString ("inventory", "{\"seed\":7}");
 		Game.Start (data);
 		PlayerLoop.Frame ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("MODEGAME"));
 		Assert.Equal (21, MainMenuManager.instane.listChallange.Count);
-		Assert.Equal (3 + 2 - 10, MainMenuManager.totalStar);
+		Assert.Equal (3 + 2 - 40, MainMenuManager.totalStar);
 		Assert.Equal (3, MainMenuManager.instane.adsList.Count);
 		Assert.Equal ("7", Game.Text ("Coins"));
 		Assert.NotNull (AdManager.Instance.bannerView);
