@@ -116,25 +116,21 @@ public class ExitApp : MonoBehaviour {
 	public WWW getCachedWWW(string url) {
 		string filePath = Application.persistentDataPath;
 		filePath += "/" + GetInt64HashCode (url);
-		string file = filePath;
 		bool web = false;
 		WWW www;
 
-		bool exists = false;
-		exists = File.Exists(filePath);
+		bool exists = File.Exists(filePath);
 		if(exists)
 		{
 			System.DateTime fileTime = File.GetLastWriteTimeUtc (filePath);
-			System.DateTime currTime = System.DateTime.UtcNow;
-			double hs = currTime.Subtract (fileTime).TotalHours;
+			double hs = System.DateTime.UtcNow.Subtract (fileTime).TotalHours;
 			if (hs > 300) {
 				exists = false;
 			}
 		}
 
 		if (exists) {
-			string filetemp = "file://" + file;
-			www = new WWW (filetemp);
+			www = new WWW ("file://" + filePath);
 		} else {
 			web = true;
 			www = new WWW (url);
@@ -188,7 +184,7 @@ public class ExitApp : MonoBehaviour {
 			long hashCodeEnd = BitConverter.ToInt64(hashText, 24);
 			hashCode = hashCodeStart ^ hashCodeMedium ^ hashCodeEnd;          
 		}
-		return (hashCode);
+		return hashCode;
 	}
 
 	/// <summary>

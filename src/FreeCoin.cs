@@ -63,8 +63,7 @@ public class FreeCoin : MonoBehaviour {
 	private void initGoogleAds(){
 		rewardBasedVideo = GoogleMobileAds.Api.RewardBasedVideoAd.Instance;
 		request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
-		string googleAdIDId = googleAdID;
-		rewardBasedVideo.LoadAd(request, googleAdIDId);
+		rewardBasedVideo.LoadAd(request, googleAdID);
 
 		// Keeps this component from adding the same handlers twice.
 		if (!rewardBasedEventHandlersSet) {
@@ -125,7 +124,6 @@ public class FreeCoin : MonoBehaviour {
 	}
 
 	public void HandleGoogleVideoRewarded(object sender, GoogleMobileAds.Api.Reward args) {
-		string type = args.Type;
 		double amount = args.Amount;
 		// A zero amount falls back to COINS_REWARD. Fractions are cut off by the cast, e.g. 2.9
 		// gives 2.

@@ -2,6 +2,5 @@
 namespace GoogleMobileAds.Api;
 
 public class Reward : System.EventArgs {
-	public string Type;
 	public double Amount;
 }

@@ -20,6 +20,6 @@ public class RewardBasedVideoAd {
 	public void Show () {
 		loaded = false;
 		Debug.Log ("Google rewarded video plays");
-		PlayerLoop.Later (() => OnAdRewarded?.Invoke (this, new Reward { Type = "coins", Amount = 10 }));
+		PlayerLoop.Later (() => OnAdRewarded?.Invoke (this, new Reward { Amount = 10 }));
 	}
 }
